@@ -1,0 +1,277 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Speed;
+using System.Windows.Forms;
+using Lucene.Net.Store;
+using Lucene.Net.Search;
+using Lucene.Net.Index;
+using Lucene.Net.Analysis;
+using Lucene.Net.QueryParsers;
+using Lucene.Net.Support;
+using Lucene.Net.Util;
+using Lucene.Net.Analysis.Standard;
+using System.IO;
+using Speed.Common;
+using Speed.Data;
+using Speed.Data.Generator;
+using System.Reflection;
+
+namespace SpeedSearch.FullText
+{
+    public  class DocSearcher2:IDisposable
+    {
+        static readonly SimpleFSLockFactory _LockFactory = new SimpleFSLockFactory();
+
+        private string directory;
+        private IndexSearcher indexSearcher;
+        private Analyzer analyzer;
+        private Lucene.Net.Store.Directory dirIndex;
+        private Query lastquery;
+        public DocSearcher2(string directory)
+        {
+            // GetFiles throws when the folder does not exist. An existing folder with no files is
+            // treated as not indexed.
+            if (System.IO.Directory.GetFiles(directory).Length == 0)
+            {
+                throw new Exception("O diretório '" + directory + "' não está indexado. É necessário realizar uma reindexação");
+            }
+            this.directory = directory;
+            this.dirIndex = Lucene.Net.Store.FSDirectory.Open(directory);
+            // The searcher is opened read-only, so it sees the index as it was when it was opened.
+            indexSearcher = new IndexSearcher(dirIndex, true);
+            analyzer = new StandardAnalyzer(Program.LVersion);
+        }
+
+        public void Dispose()
+        {
+            if (dirIndex != null)
+            {
+                dirIndex.Dispose();
+                dirIndex = null;
+            }
+            if (indexSearcher != null)
+            {
+                indexSearcher.Dispose();
+                indexSearcher = null;
+            }
+            if (analyzer != null)
+            {
+                analyzer.Dispose();
+                analyzer = null;
+            }
+
+        }
+
+
+        public List<DocInfo> FullTextSearch(string contains, string notContains, string field, EnumSearchMode mode, string extensions, bool incremental, int maxDocs = int.MaxValue)
+        {
+            Query query = QueryParser(contains, field, mode);
+            Query queryNot = null;
+            if (!string.IsNullOrWhiteSpace(notContains))
+            {
+                queryNot = QueryParser(notContains, "-" + field, mode);
+            }
+
+            BooleanQuery finalQuery = new BooleanQuery();
+            finalQuery.Add(query, Occur.MUST);
+            if (queryNot != null)
+            {
+                finalQuery.Add(queryNot, Occur.MUST);
+            }
+
+            if (!string.IsNullOrWhiteSpace(extensions))
+            {
+                string str = Speed.StringUtil.Concat(extensions.Trim().Replace("*", "").Replace(".", "").Replace(",", ";").Replace(" ", "").Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries), " and ");
+                Query queryExt = new TermQuery(new Term("ext", str));
+                finalQuery.Add(queryExt, Occur.MUST);
+            }
+
+            if (incremental)
+            {
+                BooleanQuery bq = new BooleanQuery();
+                bq.Add(finalQuery, Occur.MUST);
+                bq.Add(lastquery, Occur.MUST);
+                finalQuery = bq;
+            }
+
+            // This is stored before searching, so the next incremental call narrows this combined
+            // query. The combined query already holds every earlier one, so the restrictions build
+            // up across calls.
+            lastquery = finalQuery;
+
+            // Lucene returns the hits by score and caps them at maxDocs.
+            TopDocs docs = indexSearcher.Search(finalQuery, maxDocs);
+            ScoreDoc[] scoreDocs = docs.ScoreDocs;
+
+            List<DocInfo> ret = new List<DocInfo>();
+            for (int i = 0; i < scoreDocs.Length; i++)
+            {
+                DocInfo info = new DocInfo();
+                info.Document = indexSearcher.Doc(scoreDocs[i].Doc);
+                info.Score = scoreDocs[i].Score;
+                ret.Add(info);
+            }
+            return ret;
+        }
+
+
+        public Query QueryParser(string sql, string field, EnumSearchMode mode)
+        {
+            QueryParser parser = new QueryParser(Program.LVersion, field, analyzer);
+
+            // Boolean and Exact modes keep the parser's default operator, which is OR.
+            switch (mode)
+            {
+                case EnumSearchMode.And: parser.DefaultOperator = Lucene.Net.QueryParsers.QueryParser.Operator.AND; break;
+                case EnumSearchMode.Or: parser.DefaultOperator = Lucene.Net.QueryParsers.QueryParser.Operator.OR; break;
+            }
+
+            Query query = parser.Parse(sql);
+            return query;
+        }
+
+        public List<DocFile> Search(string field, string expression)
+        {
+            return Search(null, null, field, expression, EnumSearchMode.And, false, null, false);
+        }
+
+        public List<DocFile> Search(string textContains, string textNotContains, string field, string expression, EnumSearchMode searchMode, bool getOnlyFullName, string extensions, bool incremental)
+        {
+            List<DocFile> ret1 = new List<DocFile>();
+            string queryStr = ParseQuery(textContains, field, expression, searchMode);
+            string queryNotStr = !string.IsNullOrWhiteSpace(textNotContains) ? ParseQuery(textContains, field, expression, searchMode) : null;
+            var ret2 = FullTextSearch(queryStr, queryNotStr, field, searchMode, extensions, incremental, int.MaxValue);
+            // The directories are loaded once per search so each hit can be looked up by id
+            // without querying the database again.
+            var dirs = Program.Db.Directories.ToDictionary(p => p.DirectoryId);
+            foreach (var item2 in ret2)
+            {
+                DocFile ret1file = new DocFile();
+                var doc = item2.Document;
+                ret1file.FullName = doc.GetField("fname").StringValue;
+                if (getOnlyFullName == false)
+                {
+                    ret1file.Document = doc;
+                    ret1file.IndexId = Speed.Conv.ToInt32(doc.GetField("id").StringValue);
+                    ret1file.DirId = Speed.Conv.ToInt32(doc.GetField("dir").StringValue);
+                    // This throws KeyNotFoundException when the indexed directory id is no longer
+                    // in the database.
+                    ret1file.DirName = dirs[ret1file.DirId].DirName;
+                    ret1file.FileName = Path.GetFileName(ret1file.FullName);
+                    ret1file.Extension = Path.GetExtension(ret1file.FileName);
+                    ret1file.FileSize = Convert.ToInt32(doc.GetField("size").StringValue);
+                    ret1file.DateCreated = Lucene.Net.Documents.DateTools.StringToDate(doc.GetField("create").StringValue);
+                    ret1file.DateModified = Lucene.Net.Documents.DateTools.StringToDate(doc.GetField("modif").StringValue);
+                    // The score is scaled for display, so a Lucene score of 0.42 becomes 42.
+                    ret1file.Score = item2.Score * 100;
+                }
+                ret1.Add(ret1file);
+            }
+            // The sort puts the highest score first. List.Sort is unstable, so the order of equal
+            // scores is not fixed.
+            ret1.Sort(compareByScore);
+            return ret1;
+        }
+
+        /// <summary>
+        /// This returns a negative value when s1 scores higher, which gives descending order.
+        /// </summary>
+        static int compareByScore(DocFile s1, DocFile s2)
+        {
+            if (s1.Score > s2.Score)
+                return -1;
+            if (s1.Score < s2.Score)
+                return 1;
+
+            return 0;
+        }
+
+        public string ParseQuery(string textRequired, string field, string text, EnumSearchMode searchMode)
+        {
+            string queryStr = "";
+            switch (searchMode)
+            {
+                case EnumSearchMode.Boolean:
+                    queryStr = Speed.StringUtil.Concat(ParseWords(field, text, true).ToArray(), " ");
+                    break;
+                case EnumSearchMode.And:
+                    queryStr = Speed.StringUtil.Concat(ParseWords(field, text, true).ToArray(), " AND ");
+                    break;
+                case EnumSearchMode.Or:
+                    queryStr = Speed.StringUtil.Concat(ParseWords(field, text, true).ToArray(), " OR ");
+                    break;
+                case EnumSearchMode.Exact:
+                    queryStr = text.Trim();
+                    // The text is wrapped only when it holds no quote at all, so hello world
+                    // becomes "hello world". Any text that already holds a quote is passed through
+                    // as typed.
+                    if (queryStr.IndexOf("\"").Equals(-1))
+                    {
+                        if (!queryStr.StartsWith("\""))
+                        {
+                            queryStr = "\"" + queryStr;
+                        }
+                        if (!queryStr.EndsWith("\""))
+                        {
+                            queryStr += "\"";
+                        }
+                    }
+                    break;
+            }
+
+            if (!string.IsNullOrEmpty(textRequired))
+            {
+                // Both sides are wrapped in parentheses so the AND joins the whole expressions
+                // rather than only the terms next to it. A null or empty textRequired leaves the
+                // query unchanged.
+                queryStr = string.Format("({0}) AND ({1})", textRequired, queryStr);
+            }
+
+            return queryStr;
+
+        }
+
+        public List<string> ParseWords(string field, string text, bool removeOperators)
+        {
+
+            // Splitting on quotes puts the quoted parts at odd indexes. For example, a "b c" d
+            // gives "a ", "b c" and " d".
+            string[] tokens = System.Text.RegularExpressions.Regex.Split(text, "\"");
+            List<string> ret = new List<string>();
+            foreach (var item in tokens)
+            {
+                if (item.Trim().Length > 0)
+                {
+                    string str1 = ("\"" + item + "\"");
+                    // A piece is kept as one phrase term only when it appears quoted in the
+                    // original text. Otherwise it is split into single words.
+                    if (text.IndexOf(str1) > -1)
+                    {
+                        ret.Add(field + ":" + str1.Trim());
+                    }
+                    else
+                    {
+                        string[] words = item.Split(new char[] { ' ' });
+                        foreach (var item2 in words)
+                        {
+                            string word = item2.Trim().ToLower();
+                            if (word.Length > 0)
+                            {
+                                // Bare and/or words are dropped so they are not doubled with the
+                                // joining operator. The check is on the lowercased word, but the
+                                // word is added with its original case.
+                                if (word != "and" && word != "or")
+                                {
+                                    ret.Add(field + ":" + item2.Trim());
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+
+            return ret;
+        }
+    }
+}
