@@ -3,18 +3,16 @@ using System.IO;
 using System.Windows.Forms;
 using Lucene.Net.Index;
 using LuceneIndex = Lucene.Net.Index.IndexWriter;
-using LuceneAnalyzer = Lucene.Net.Analysis.PerFieldAnalyzerWrapper;
+using LuceneAnalyzer = Lucene.Net.Analysis.Miscellaneous.PerFieldAnalyzerWrapper;
 using Lucene.Net.Documents;
 using Lucene.Net.QueryParsers;
 using Lucene.Net.Search;
 using Lucene.Net.Store;
-using Speed.Common;
-using Speed.Win32;
 using SpeedSearch.Forms;
 
 namespace SpeedSearch {
     class Program : Speed.Windows.ProgramBase {
-        public static Lucene.Net.Util.Version LVersion = Lucene.Net.Util.Version.LUCENE_30;
+        public static Lucene.Net.Util.LuceneVersion LVersion = Lucene.Net.Util.LuceneVersion.LUCENE_30;
         public static string DbVersion = "1";
 
         public static string DirRoot;

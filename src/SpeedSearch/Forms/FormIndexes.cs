@@ -29,9 +29,10 @@ namespace SpeedSearch.Forms
 
             FormClosing += FormIndexes_FormClosing;
 
-            grdDirectories.AllowUserToAddRows = true;
+            // Mono's grid cannot add a row to a DataView: AddEntryRow gives it a row to type in.
+            grdDirectories.AllowUserToAddRows = false;
             grdDirectories.AllowUserToDeleteRows = true;
-            grdDirectories.EditMode = DataGridViewEditMode.EditOnEnter;
+            // Not EditOnEnter: under Mono its editing control carries a cell's text into the next one.
 
             lstIndexes.DisplayMember = "IndexName";
             config.Indexes.DefaultView.Sort = "IndexName";
@@ -59,12 +60,13 @@ namespace SpeedSearch.Forms
                     rowsd = rowi.GetDirectoriesRows();
                     // Only the selected index's directories are shown. IndexId is an integer, so
                     // it is concatenated into the filter without quoting.
-                    config.Directories.DefaultView.RowFilter = "IndexId = "+ rowi.IndexId;
+                    config.Directories.DefaultView.RowFilter = "IndexId = "+ rowi.IndexId + " OR IndexId IS NULL";
                     grdDirectories.DataSource = config.Directories.DefaultView;
                     // Commits all pending edits in memory on every index switch, so HasChanges
                     // afterwards reports only edits made since this selection, and RejectChanges
                     // in Cancel can roll back no further than this point.
                     config.AcceptChanges();
+                    AddEntryRow();
 
                     txtExtensions.DataBindings.Clear();
                     txtExtensions.DataBindings.Add(new Binding("Text", rowi, "Extensions",true,DataSourceUpdateMode.OnPropertyChanged));
@@ -134,8 +136,11 @@ namespace SpeedSearch.Forms
                     }
                     else if (columnname == "ColDelRow")
                     {
-                        grdDirectories.Rows.Remove(grdDirectories.CurrentRow);
+                        // Mono's grid removes only its own row from a bound grid, so the row goes
+                        // through its view.
+                        ((DataRowView)grdDirectories.CurrentRow.DataBoundItem).Delete();
                     }
+                    AddEntryRow();
                 }
             });
         }
@@ -236,6 +241,7 @@ namespace SpeedSearch.Forms
             Program.Db.Db = config;
             Program.Db.Check();
             Program.Db.Save();
+            AddEntryRow();
         }
 
         private void btnNewIndex_Click(object sender, EventArgs e)
@@ -341,7 +347,7 @@ namespace SpeedSearch.Forms
                 var cell = grdDirectories.Rows[e.RowIndex].Cells[e.ColumnIndex];
 
                 
-                var rowView = (DataRowView) grdDirectories.Rows[e.RowIndex].DataBoundItem;
+                var rowView = grdDirectories.Rows[e.RowIndex].DataBoundItem as DataRowView;
                 if (rowView != null)
                 {
                     var row = (Config.DirectoriesRow) rowView.Row;
@@ -358,11 +364,12 @@ namespace SpeedSearch.Forms
                     }
 
                    
-                    // Rows typed into the grid start with IndexId 0. Giving them the selected
-                    // index keeps them inside the RowFilter and ties them to that index.
-                    if (rowView.IsNew && row.IndexId == 0 && row.IndexId == 0)
+                    // The entry row has no index. Once it has a path it gets the selected index,
+                    // which keeps it inside the RowFilter, and a new entry row follows.
+                    if (row.IsNull("IndexId") && Conv.HasData(row["Path"]))
                     {
                         row.IndexId = rowi.IndexId;
+                        AddEntryRow();
                     }
 
 
@@ -383,6 +390,21 @@ namespace SpeedSearch.Forms
                         rd.IndexId = rowi.IndexId;
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Keeps one blank directory, with no index, at the end of the grid to type a new one in.
+        /// Database.Check drops it when saving.
+        /// </summary>
+        private void AddEntryRow()
+        {
+            if (!config.Directories.Any(p => p.RowState != DataRowState.Deleted && p.IsNull("IndexId")))
+            {
+                var row = config.Directories.NewRow();
+                row["IndexId"] = DBNull.Value;
+                config.Directories.Rows.Add(row);
+                row.AcceptChanges();
             }
         }
 

@@ -439,6 +439,7 @@ namespace SpeedSearch.Forms
                                         {
                                             this.progress.TotalFileChanged++;
                                             Log.Info("\t\t\tUpdated: " + fileName);
+                                            indexer.DeleteDocuments(search.QueryParser(fileName, "fname", EnumSearchMode.And));
                                             indexer.UpdateDocument(docUpdated.Document, fi, rowi.IndexId, rowd.DirectoryId);
                                         }
                                     }

@@ -7,14 +7,11 @@ using Lucene.Net.Store;
 using Lucene.Net.Search;
 using Lucene.Net.Index;
 using Lucene.Net.Analysis;
-using Lucene.Net.QueryParsers;
+using Lucene.Net.QueryParsers.Classic;
 using Lucene.Net.Support;
 using Lucene.Net.Util;
 using Lucene.Net.Analysis.Standard;
 using System.IO;
-using Speed.Common;
-using Speed.Data;
-using Speed.Data.Generator;
 using System.Reflection;
 
 namespace SpeedSearch.FullText
@@ -39,7 +36,7 @@ namespace SpeedSearch.FullText
             this.directory = directory;
             this.dirIndex = Lucene.Net.Store.FSDirectory.Open(directory);
             // The searcher is opened read-only, so it sees the index as it was when it was opened.
-            indexSearcher = new IndexSearcher(dirIndex, true);
+            indexSearcher = new IndexSearcher(DirectoryReader.Open(dirIndex));
             analyzer = new StandardAnalyzer(Program.LVersion);
         }
 
@@ -52,7 +49,7 @@ namespace SpeedSearch.FullText
             }
             if (indexSearcher != null)
             {
-                indexSearcher.Dispose();
+                indexSearcher.IndexReader.Dispose();
                 indexSearcher = null;
             }
             if (analyzer != null)
@@ -70,20 +67,21 @@ namespace SpeedSearch.FullText
             Query queryNot = null;
             if (!string.IsNullOrWhiteSpace(notContains))
             {
-                queryNot = QueryParser(notContains, "-" + field, mode);
+                queryNot = QueryParser(notContains, field, mode);
             }
 
             BooleanQuery finalQuery = new BooleanQuery();
             finalQuery.Add(query, Occur.MUST);
             if (queryNot != null)
             {
-                finalQuery.Add(queryNot, Occur.MUST);
+                finalQuery.Add(queryNot, Occur.MUST_NOT);
             }
 
             if (!string.IsNullOrWhiteSpace(extensions))
             {
-                string str = Speed.StringUtil.Concat(extensions.Trim().Replace("*", "").Replace(".", "").Replace(",", ";").Replace(" ", "").Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries), " and ");
-                Query queryExt = new TermQuery(new Term("ext", str));
+                BooleanQuery queryExt = new BooleanQuery();
+                foreach (string ext in extensions.Trim().ToLower().Replace("*", "").Replace(".", "").Replace(",", ";").Replace(" ", "").Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                    queryExt.Add(new TermQuery(new Term("ext", ext)), Occur.SHOULD);
                 finalQuery.Add(queryExt, Occur.MUST);
             }
 
@@ -123,11 +121,13 @@ namespace SpeedSearch.FullText
             // Boolean and Exact modes keep the parser's default operator, which is OR.
             switch (mode)
             {
-                case EnumSearchMode.And: parser.DefaultOperator = Lucene.Net.QueryParsers.QueryParser.Operator.AND; break;
-                case EnumSearchMode.Or: parser.DefaultOperator = Lucene.Net.QueryParsers.QueryParser.Operator.OR; break;
+                case EnumSearchMode.Title:
+                case EnumSearchMode.And: parser.DefaultOperator = Operator.AND; break;
+                case EnumSearchMode.Or: parser.DefaultOperator = Operator.OR; break;
             }
 
-            Query query = parser.Parse(sql);
+            // "/" is plain text, as in the 3.0 syntax, so that file paths parse.
+            Query query = parser.Parse(sql.Replace("/", "\\/"));
             return query;
         }
 
@@ -140,7 +140,8 @@ namespace SpeedSearch.FullText
         {
             List<DocFile> ret1 = new List<DocFile>();
             string queryStr = ParseQuery(textContains, field, expression, searchMode);
-            string queryNotStr = !string.IsNullOrWhiteSpace(textNotContains) ? ParseQuery(textContains, field, expression, searchMode) : null;
+            // A hit must hold none of the words that must not be there, so they are joined with OR.
+            string queryNotStr = !string.IsNullOrWhiteSpace(textNotContains) ? ParseQuery(null, field, textNotContains, EnumSearchMode.Or) : null;
             var ret2 = FullTextSearch(queryStr, queryNotStr, field, searchMode, extensions, incremental, int.MaxValue);
             // The directories are loaded once per search so each hit can be looked up by id
             // without querying the database again.
@@ -149,20 +150,20 @@ namespace SpeedSearch.FullText
             {
                 DocFile ret1file = new DocFile();
                 var doc = item2.Document;
-                ret1file.FullName = doc.GetField("fname").StringValue;
+                ret1file.FullName = doc.GetField("fname").GetStringValue();
                 if (getOnlyFullName == false)
                 {
                     ret1file.Document = doc;
-                    ret1file.IndexId = Speed.Conv.ToInt32(doc.GetField("id").StringValue);
-                    ret1file.DirId = Speed.Conv.ToInt32(doc.GetField("dir").StringValue);
+                    ret1file.IndexId = Speed.Conv.ToInt32(doc.GetField("id").GetStringValue());
+                    ret1file.DirId = Speed.Conv.ToInt32(doc.GetField("dir").GetStringValue());
                     // This throws KeyNotFoundException when the indexed directory id is no longer
                     // in the database.
                     ret1file.DirName = dirs[ret1file.DirId].DirName;
                     ret1file.FileName = Path.GetFileName(ret1file.FullName);
                     ret1file.Extension = Path.GetExtension(ret1file.FileName);
-                    ret1file.FileSize = Convert.ToInt32(doc.GetField("size").StringValue);
-                    ret1file.DateCreated = Lucene.Net.Documents.DateTools.StringToDate(doc.GetField("create").StringValue);
-                    ret1file.DateModified = Lucene.Net.Documents.DateTools.StringToDate(doc.GetField("modif").StringValue);
+                    ret1file.FileSize = Convert.ToInt32(doc.GetField("size").GetStringValue());
+                    ret1file.DateCreated = Lucene.Net.Documents.DateTools.StringToDate(doc.GetField("create").GetStringValue()).ToLocalTime();
+                    ret1file.DateModified = Lucene.Net.Documents.DateTools.StringToDate(doc.GetField("modif").GetStringValue()).ToLocalTime();
                     // The score is scaled for display, so a Lucene score of 0.42 becomes 42.
                     ret1file.Score = item2.Score * 100;
                 }
@@ -196,6 +197,7 @@ namespace SpeedSearch.FullText
                     queryStr = Speed.StringUtil.Concat(ParseWords(field, text, true).ToArray(), " ");
                     break;
                 case EnumSearchMode.And:
+                case EnumSearchMode.Title:
                     queryStr = Speed.StringUtil.Concat(ParseWords(field, text, true).ToArray(), " AND ");
                     break;
                 case EnumSearchMode.Or:

@@ -41,11 +41,13 @@ namespace SpeedSearch.FullText
 
             analyzer = new StandardAnalyzer(Program.LVersion);
             indexDir = FSDirectory.Open(new System.IO.DirectoryInfo(directory));
-            // A new index is created only when the folder has no files. Otherwise documents are
-            // added to the existing index. Field length is unlimited, so large files are indexed
-            // in full.
-            writer = new IndexWriter(indexDir, analyzer, System.IO.Directory.GetFiles(directory).Length == 0, new IndexWriter.MaxFieldLength(int.MaxValue));
-            writer.UseCompoundFile = true;
+            // A new index is created only when the folder has no files, and committed at once so
+            // that it can be searched. Otherwise documents are added to the existing index. Field
+            // length is unlimited, so large files are indexed in full.
+            bool create = System.IO.Directory.GetFiles(directory).Length == 0;
+            writer = new IndexWriter(indexDir, new IndexWriterConfig(Program.LVersion, analyzer) { OpenMode = create ? OpenMode.CREATE : OpenMode.APPEND });
+            writer.Config.UseCompoundFile = true;
+            if (create) writer.Commit();
         }
 
         public void AddDocument(FileInfo f, long indexId, int dirId)
@@ -57,19 +59,20 @@ namespace SpeedSearch.FullText
         }
 
         /// <summary>
-        /// Clears the document and fills it again from the current file. It does not write to the
-        /// index, so the caller must store it.
+        /// Clears the document, fills it again from the current file and adds it to the index. The
+        /// caller deletes the old entry.
         /// </summary>
         public void UpdateDocument(Document doc, FileInfo f, long indexId, int dirId)
         {
             DeleteFields(doc);
 
             SetFields(doc, f, indexId, dirId);
+            writer.AddDocument(doc);
         }
 
         public void DeleteFields(Document doc)
         {
-            List<IFieldable> fields = doc.GetFields().ToList();
+            List<IIndexableField> fields = doc.Fields.ToList();
 
             foreach (Field field in fields)
             {
@@ -96,8 +99,8 @@ namespace SpeedSearch.FullText
             doc.Add(new Field("fname", f.FullName, Field.Store.YES, Field.Index.ANALYZED));
 
             doc.Add(new Field("size", f.Length.ToString(), Field.Store.YES, Field.Index.ANALYZED));
-            doc.Add(new Field("create", DateTools.DateToString(f.CreationTime, DateTools.Resolution.SECOND), Field.Store.YES, Field.Index.ANALYZED));
-            doc.Add(new Field("modif", DateTools.DateToString(f.LastWriteTime, DateTools.Resolution.SECOND), Field.Store.YES, Field.Index.ANALYZED));
+            doc.Add(new Field("create", DateTools.DateToString(f.CreationTime, DateResolution.SECOND), Field.Store.YES, Field.Index.ANALYZED));
+            doc.Add(new Field("modif", DateTools.DateToString(f.LastWriteTime, DateResolution.SECOND), Field.Store.YES, Field.Index.ANALYZED));
 
             // The reader is consumed when the document is written, so it must stay open until
             // then. It is not closed here.
@@ -111,7 +114,7 @@ namespace SpeedSearch.FullText
             // faster.
             if (this.optimize)
             {
-                writer.Optimize();
+                writer.ForceMerge(1);
             }
             writer.Dispose();
             writer = null;
