@@ -21,6 +21,8 @@ namespace SpeedSearch.Tests
         /// <summary>What message boxes answer, and the text that a prompt answers.</summary>
         public static DialogResult Answer = DialogResult.Yes;
         public static string PromptText;
+        /// <summary>Run on each tick of the UI thread's timer, also during a modal loop.</summary>
+        public static Action Tick;
 
         public static string NewProgram()
         {
@@ -32,6 +34,7 @@ namespace SpeedSearch.Tests
             Program.DataFile = Program.GetDataFile("Config.dat");
             Program.Db = new Database();
             Messages.Clear();
+            Tick = null;
             Answer = DialogResult.Yes;
             return root;
         }
@@ -53,7 +56,7 @@ namespace SpeedSearch.Tests
             var thread = new Thread(() =>
             {
                 var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += (s, e) => AnswerDialogs();
+                timer.Tick += (s, e) => { AnswerDialogs(); Tick?.Invoke(); };
                 timer.Start();
                 try { action(); }
                 catch (Exception ex) { error = ex; }
