@@ -25,7 +25,7 @@ namespace SpeedSearch.Tests
         /// <summary>
         /// Runs "Reindexar" as a user does, answering its confirmation, and returns the totals line.
         /// </summary>
-        static string Reindex(Action<FormReindex> during = null)
+        static string Reindex(Action<FormReindex> during = null, Action<FormReindex> before = null)
         {
             string total = null;
             TestEnv.Ui(() =>
@@ -33,6 +33,7 @@ namespace SpeedSearch.Tests
                 var form = new FormReindex();
                 form.Show();
                 Application.DoEvents();
+                before?.Invoke(form);
                 if (during != null)
                 {
                     TestEnv.Tick = () => during(form);
@@ -86,6 +87,16 @@ namespace SpeedSearch.Tests
             Assert.Equal("e.txt", Find("text", "echo"));
 
             Assert.Equal("Total: Arquivos 3 - Novos 0 - Alterados 0 - Não alterados 3 - Removidos 0", Reindex());
+
+            // Unchecking the index unchecks its directories, and the run leaves them out.
+            File.Delete(a);
+            Reindex(before: form =>
+            {
+                var index = TestEnv.Find<TreeView>(form, "trv").Nodes[0].Nodes[0];
+                index.Checked = false;
+                Assert.False(index.Nodes[0].Checked);
+            });
+            Assert.Equal("a.txt", Find("text", "second"));
         }
 
         [Fact]

@@ -523,7 +523,11 @@ namespace SpeedSearch.Forms
 
         private void lblDirIndex_Click(object sender, EventArgs e)
         {
-            Process.Start(Program.Db.Parameters.IndexDirectory);
+            // Mono's shell execute does not open a folder, so there it goes to xdg-open.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", "\"" + Program.Db.Parameters.IndexDirectory + "\"");
+            else
+                Process.Start(Program.Db.Parameters.IndexDirectory);
         }
 
         private void button1_Click(object sender, EventArgs e)
