@@ -128,6 +128,21 @@ namespace SpeedSearch.Tests
         }
 
         [Fact]
+        public void ThousandsOfSimilarNamesIndexAndSearch()
+        {
+            var root = TestEnv.NewProgram();
+            var dir = Path.Combine(root, "src");
+            for (int i = 1; i <= 3000; i++)
+            {
+                TestEnv.WriteFile(dir, "f" + i + ".cs", "common line " + i);
+            }
+            AddDirectory(dir, "*.cs");
+
+            Assert.Equal("Total: Arquivos 3000 - Novos 3000 - Alterados 0 - Não alterados 0 - Removidos 0", Reindex());
+            Assert.Equal(3000, Find("text", "common").Split(',').Length);
+        }
+
+        [Fact]
         public void HasChangedComparesToTheSecond()
         {
             var time = new DateTime(2026, 12, 14, 10, 20, 30, 100);
