@@ -46,6 +46,7 @@ namespace SpeedSearch.Tests
             var db = new Database();
             var rowi = db.Indexes.Single(p => p.IndexName == "Manuais");
             Assert.Equal("*.txt", rowi.Extensions);
+            Assert.Equal(IndexHelper.Extensions, db.Indexes.Single(p => p.IndexName == "Padrão").Extensions);
             Assert.Equal(Path.Combine(db.Parameters.IndexDirectory, "Manuais"), rowi.Path);
             var rowd = rowi.GetDirectoriesRows().Single();
             Assert.Equal("Docs", rowd.DirName);

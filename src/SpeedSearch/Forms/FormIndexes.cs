@@ -14,6 +14,7 @@ namespace SpeedSearch.Forms
         private Config.IndexesRow rowi;
         private Config.DirectoriesRow rowd;
         private Config.DirectoriesRow[] rowsd;
+        private readonly BindingSource extensionsSource = new BindingSource();
 
         public FormIndexes()
         {
@@ -68,8 +69,11 @@ namespace SpeedSearch.Forms
                     config.AcceptChanges();
                     AddEntryRow();
 
-                    txtExtensions.DataBindings.Clear();
-                    txtExtensions.DataBindings.Add(new Binding("Text", rowi, "Extensions",true,DataSourceUpdateMode.OnPropertyChanged));
+                    // One binding follows the selected index through extensionsSource: under Mono
+                    // a cleared binding goes on writing the text into its own row.
+                    extensionsSource.DataSource = rowi;
+                    if (txtExtensions.DataBindings.Count == 0)
+                        txtExtensions.DataBindings.Add(new Binding("Text", extensionsSource, "Extensions",true,DataSourceUpdateMode.OnPropertyChanged));
                     
                     grdDirectories.Enabled = txtExtensions.Enabled = true;
                 }
