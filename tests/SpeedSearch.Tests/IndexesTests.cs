@@ -53,16 +53,18 @@ namespace SpeedSearch.Tests
             Assert.Equal(docs, rowd.Path);
             Assert.Equal(2, db.Indexes.Count());
 
-            // Cancelar with changes, answered No, keeps the file as it was; Excluir removes the
-            // index, its directories and its folder.
+            // Cancelar with changes, made before another index is chosen and answered No, keeps
+            // the file as it was; Excluir removes the index, its directories and its folder.
             TestEnv.Ui(() =>
             {
                 var form = new FormIndexes();
                 form.Show();
                 Application.DoEvents();
                 var lst = TestEnv.Find<ListBox>(form, "lstIndexes");
-                lst.SelectedIndex = 0;
+                lst.SelectedIndex = 1;
                 TypePath(TestEnv.Find<DataGridView>(form, "grdDirectories"), "/tmp/outro");
+                TestEnv.PromptText = "Outro";
+                TestEnv.Click(form, "btnNewIndex");
                 TestEnv.Answer = DialogResult.No;
                 TestEnv.Click(form, "btnCancel");
                 Assert.Equal("Grava as alterações?", TestEnv.Messages.Last());

@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using SpeedSearch.Forms;
 using SpeedSearch.FullText;
+using SpeedSearch.FullText.Parsing;
+using MelreTix.Filter;
 using Xunit;
 
 namespace SpeedSearch.Tests
@@ -143,11 +146,42 @@ namespace SpeedSearch.Tests
         }
 
         [Fact]
+        public void PluginFiltersLoadPastAnAbstractBase()
+        {
+            var root = TestEnv.NewProgram();
+            // The folder as Parser names it; this assembly is the plug-in.
+            var filters = Path.GetDirectoryName(typeof(Parser).Assembly.Location) + "\\Filters";
+            Directory.CreateDirectory(filters);
+            File.Copy(typeof(UpperFilter).Assembly.Location, Path.Combine(filters, "Upper.dll"), true);
+            try
+            {
+                var parser = new Parser(new Dictionary<string, string>(), new Dictionary<string, string>());
+                Assert.Equal("PLUG-IN TEXT", parser.Parse(TestEnv.WriteFile(root, "a.zzz", "plug-in text"), out var error));
+                Assert.Null(error);
+            }
+            finally
+            {
+                Directory.Delete(filters, true);
+            }
+        }
+
+        [Fact]
         public void HasChangedComparesToTheSecond()
         {
             var time = new DateTime(2026, 12, 14, 10, 20, 30, 100);
             Assert.False(FileHelper.HasChanged(time, time.AddMilliseconds(800)));
             Assert.True(FileHelper.HasChanged(time, time.AddSeconds(1)));
         }
+    }
+
+    public abstract class FilterBase : ISearchFilter
+    {
+        public List<string> Extensions { get { return new List<string> { ".ZZZ" }; } }
+        public abstract string Extract(string path);
+    }
+
+    public class UpperFilter : FilterBase
+    {
+        public override string Extract(string path) { return File.ReadAllText(path).ToUpper(); }
     }
 }

@@ -85,6 +85,15 @@ namespace SpeedSearch.Tests
                 // An empty word box and an index never built show their errors, and the window stays.
                 search("", EnumSearchMode.And);
                 Assert.Single(TestEnv.Messages);
+                // Within the results of that failed search, the search runs on the whole index.
+                TestEnv.Find<CheckBox>(form, "chkIncremental").Checked = true;
+                Assert.Equal("notes.txt,other.txt", Names(search("alpha", EnumSearchMode.And)));
+                Assert.Single(TestEnv.Messages);
+                TestEnv.Find<CheckBox>(form, "chkIncremental").Checked = false;
+                // Files of a directory taken out of the configuration stay in the index, and show
+                // with no directory name.
+                Program.Db.Directories.Rows.Clear();
+                Assert.Equal(new string[] { null, null }, search("alpha", EnumSearchMode.And).Select(p => p.DirName));
                 Program.Db.Indexes[0].Path = Path.Combine(Program.Db.Parameters.IndexDirectory, "Vazio");
                 Directory.CreateDirectory(Program.Db.Indexes[0].Path);
                 search("alpha", EnumSearchMode.And);

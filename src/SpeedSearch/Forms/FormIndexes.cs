@@ -63,10 +63,8 @@ namespace SpeedSearch.Forms
                     // it is concatenated into the filter without quoting.
                     config.Directories.DefaultView.RowFilter = "IndexId = "+ rowi.IndexId + " OR IndexId IS NULL";
                     grdDirectories.DataSource = config.Directories.DefaultView;
-                    // Commits all pending edits in memory on every index switch, so HasChanges
-                    // afterwards reports only edits made since this selection, and RejectChanges
-                    // in Cancel can roll back no further than this point.
-                    config.AcceptChanges();
+                    // Edits made under the index left stay pending, so Cancel and closing still
+                    // offer to save them.
                     AddEntryRow();
 
                     // One binding follows the selected index through extensionsSource: under Mono

@@ -85,7 +85,8 @@ namespace SpeedSearch.FullText
                 finalQuery.Add(queryExt, Occur.MUST);
             }
 
-            if (incremental)
+            // With no earlier query, as after a search that failed, there is nothing to narrow.
+            if (incremental && lastquery != null)
             {
                 BooleanQuery bq = new BooleanQuery();
                 bq.Add(finalQuery, Occur.MUST);
@@ -156,9 +157,9 @@ namespace SpeedSearch.FullText
                     ret1file.Document = doc;
                     ret1file.IndexId = Speed.Conv.ToInt32(doc.GetField("id").GetStringValue());
                     ret1file.DirId = Speed.Conv.ToInt32(doc.GetField("dir").GetStringValue());
-                    // This throws KeyNotFoundException when the indexed directory id is no longer
-                    // in the database.
-                    ret1file.DirName = dirs[ret1file.DirId].DirName;
+                    // A directory no longer in the database leaves its hits with no directory name.
+                    Config.DirectoriesRow dir;
+                    ret1file.DirName = dirs.TryGetValue(ret1file.DirId, out dir) ? dir.DirName : null;
                     ret1file.FileName = Path.GetFileName(ret1file.FullName);
                     ret1file.Extension = Path.GetExtension(ret1file.FileName);
                     ret1file.FileSize = Convert.ToInt32(doc.GetField("size").GetStringValue());

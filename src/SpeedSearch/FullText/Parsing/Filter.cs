@@ -119,16 +119,19 @@ namespace SpeedSearch.FullText.Parsing
 
 
 	/// <summary>
-	/// Sequential layout keeps propid and lpwstr in separate slots, so this is not interchangeable
-	/// with the explicit-layout PROPSPEC.
+	/// propid and lpwstr overlap at offset 4 as a union. Read only the member that ulKind selects.
 	/// </summary>
+	[StructLayout(LayoutKind.Explicit)]
 	public struct PROPSPEC
 	{
 			/// <summary>PRSPEC_LPWSTR or PRSPEC_PROPID</summary>
+			[FieldOffset(0)]
 			public uint ulKind;
 			/// <summary>Valid if ulKind == PRSPEC_PROPID</summary>
+			[FieldOffset(4)]
 			public uint propid;
 			/// <summary>Valid if ulKind == PRSPEC_LPWSTR (ANSI case)</summary>
+			[FieldOffset(4)]
 			public IntPtr lpwstr;
 	}
 
@@ -154,6 +157,7 @@ namespace SpeedSearch.FullText.Parsing
 	public interface IFilter
 	{
         /// <returns>http://msdn.microsoft.com/en-us/library/dd904163%28v=VS.85%29.aspx</returns>
+        [PreserveSig]
 		int Init([In,MarshalAs(UnmanagedType.U4)] IFILTER_INIT grfFlags, [In] uint cAttributes, [In, MarshalAs(UnmanagedType.LPArray,SizeParamIndex=1)] FULLPROPSPEC[]  aAttributes, [In, Out] ref uint pdwFlags);
 
         /// <returns>http://msdn.microsoft.com/en-us/library/dd904176</returns>

@@ -82,15 +82,16 @@ namespace SpeedSearch.FullText.Parsing
             {
                 // The interface is matched by simple name only, so an ISearchFilter from any
                 // namespace or assembly passes this test.
-                if (t.IsClass & t.GetInterface("ISearchFilter") != null)
+                // An abstract class cannot be created, so it is passed over.
+                if (t.IsClass & !t.IsAbstract & t.GetInterface("ISearchFilter") != null)
                 {
                     // Needs a public parameterless constructor. Otherwise this throws, and
                     // LoadFilters logs the error and drops the rest of this assembly.
                     object obj = assembly.CreateInstance(t.FullName);
                     ISearchFilter filter = obj as ISearchFilter;
-                    // A type whose interface only shares the name yields null here, and that ends
-                    // the scan of this assembly's remaining types.
-                    if (filter==null) break;
+                    // A type whose interface only shares the name yields null here, and the scan
+                    // goes on with this assembly's remaining types.
+                    if (filter==null) continue;
                     foreach(string ext in filter.Extensions)
                     {
                         string extension=ext.ToLower();
