@@ -139,41 +139,41 @@ namespace SpeedSearch.FullText
 
         public List<DocFile> Search(string textContains, string textNotContains, string field, string expression, EnumSearchMode searchMode, bool getOnlyFullName, string extensions, bool incremental)
         {
-            List<DocFile> ret1 = new List<DocFile>();
+            List<DocFile> files = new List<DocFile>();
             string queryStr = ParseQuery(textContains, field, expression, searchMode);
             // A hit must hold none of the words that must not be there, so they are joined with OR.
             string queryNotStr = !string.IsNullOrWhiteSpace(textNotContains) ? ParseQuery(null, field, textNotContains, EnumSearchMode.Or) : null;
-            var ret2 = FullTextSearch(queryStr, queryNotStr, field, searchMode, extensions, incremental, int.MaxValue);
+            var hits = FullTextSearch(queryStr, queryNotStr, field, searchMode, extensions, incremental, int.MaxValue);
             // The directories are loaded once per search so each hit can be looked up by id
             // without querying the database again.
             var dirs = Program.Db.Directories.ToDictionary(p => p.DirectoryId);
-            foreach (var item2 in ret2)
+            foreach (var hit in hits)
             {
-                DocFile ret1file = new DocFile();
-                var doc = item2.Document;
-                ret1file.FullName = doc.GetField("fname").GetStringValue();
+                DocFile file = new DocFile();
+                var doc = hit.Document;
+                file.FullName = doc.GetField("fname").GetStringValue();
                 if (getOnlyFullName == false)
                 {
-                    ret1file.Document = doc;
-                    ret1file.IndexId = Speed.Conv.ToInt32(doc.GetField("id").GetStringValue());
-                    ret1file.DirId = Speed.Conv.ToInt32(doc.GetField("dir").GetStringValue());
+                    file.Document = doc;
+                    file.IndexId = Speed.Conv.ToInt32(doc.GetField("id").GetStringValue());
+                    file.DirId = Speed.Conv.ToInt32(doc.GetField("dir").GetStringValue());
                     // A directory no longer in the database leaves its hits with no directory name.
                     Config.DirectoriesRow dir;
-                    ret1file.DirName = dirs.TryGetValue(ret1file.DirId, out dir) ? dir.DirName : null;
-                    ret1file.FileName = Path.GetFileName(ret1file.FullName);
-                    ret1file.Extension = Path.GetExtension(ret1file.FileName);
-                    ret1file.FileSize = Convert.ToInt32(doc.GetField("size").GetStringValue());
-                    ret1file.DateCreated = Lucene.Net.Documents.DateTools.StringToDate(doc.GetField("create").GetStringValue()).ToLocalTime();
-                    ret1file.DateModified = Lucene.Net.Documents.DateTools.StringToDate(doc.GetField("modif").GetStringValue()).ToLocalTime();
+                    file.DirName = dirs.TryGetValue(file.DirId, out dir) ? dir.DirName : null;
+                    file.FileName = Path.GetFileName(file.FullName);
+                    file.Extension = Path.GetExtension(file.FileName);
+                    file.FileSize = Convert.ToInt32(doc.GetField("size").GetStringValue());
+                    file.DateCreated = Lucene.Net.Documents.DateTools.StringToDate(doc.GetField("create").GetStringValue()).ToLocalTime();
+                    file.DateModified = Lucene.Net.Documents.DateTools.StringToDate(doc.GetField("modif").GetStringValue()).ToLocalTime();
                     // The score is scaled for display, so a Lucene score of 0.42 becomes 42.
-                    ret1file.Score = item2.Score * 100;
+                    file.Score = hit.Score * 100;
                 }
-                ret1.Add(ret1file);
+                files.Add(file);
             }
             // The sort puts the highest score first. List.Sort is unstable, so the order of equal
             // scores is not fixed.
-            ret1.Sort(compareByScore);
-            return ret1;
+            files.Sort(compareByScore);
+            return files;
         }
 
         /// <summary>
@@ -246,19 +246,19 @@ namespace SpeedSearch.FullText
             {
                 if (item.Trim().Length > 0)
                 {
-                    string str1 = ("\"" + item + "\"");
+                    string quoted = ("\"" + item + "\"");
                     // A piece is kept as one phrase term only when it appears quoted in the
                     // original text. Otherwise it is split into single words.
-                    if (text.IndexOf(str1) > -1)
+                    if (text.IndexOf(quoted) > -1)
                     {
-                        ret.Add(field + ":" + str1.Trim());
+                        ret.Add(field + ":" + quoted.Trim());
                     }
                     else
                     {
                         string[] words = item.Split(new char[] { ' ' });
-                        foreach (var item2 in words)
+                        foreach (var part in words)
                         {
-                            string word = item2.Trim().ToLower();
+                            string word = part.Trim().ToLower();
                             if (word.Length > 0)
                             {
                                 // Bare and/or words are dropped so they are not doubled with the
@@ -266,7 +266,7 @@ namespace SpeedSearch.FullText
                                 // word is added with its original case.
                                 if (word != "and" && word != "or")
                                 {
-                                    ret.Add(field + ":" + item2.Trim());
+                                    ret.Add(field + ":" + part.Trim());
                                 }
                             }
                         }
