@@ -24,9 +24,7 @@ namespace SpeedSearch
 
             foreach (string dir in dirs)
             {
-                BrancheInfo hashVersions = new BrancheInfo();
-
-                string dirName = Path.GetFileName(dir).ToString();
+                string dirName = Path.GetFileName(dir);
                 string sisRoot = null;
                 int maxLevel = 0;
 
@@ -82,40 +80,33 @@ namespace SpeedSearch
                         system = system.Substring(0, system.Length - 1);
                     }
 
-                    BrancheInfo hashVersions;
+                    BrancheInfo branche;
                     if (!versions.ContainsKey(versionName))
                     {
                         // The first folder that shows a version sets its Path. Later matches with
                         // the same version, even from other roots, only add systems.
-                        hashVersions = new BrancheInfo()
+                        branche = new BrancheInfo()
                         {
                             VersionName = versionName,
                             Path = path
                         };
 
-                        versions.Add(versionName, hashVersions);
+                        versions.Add(versionName, branche);
                     }
                     else
                     {
-                        hashVersions = versions[versionName];
+                        branche = versions[versionName];
                     }
 
-                    SystemInfo systemInf;
                     // A duplicate system name keeps the first folder found, and later folders for
                     // it are ignored.
-                    if (!hashVersions.Systems.ContainsKey(system))
+                    if (!branche.Systems.ContainsKey(system))
                     {
-                        systemInf = new SystemInfo()
+                        branche.Systems.Add(system, new SystemInfo()
                         {
                             SystemName = system,
                             Path = dir
-                        };
-
-                        hashVersions.Systems.Add(system, systemInf);
-                    }
-                    else
-                    {
-                        systemInf = hashVersions.Systems[system];
+                        });
                     }
                 }
                 else
@@ -187,9 +178,8 @@ namespace SpeedSearch
             }
 
             string absolutePath = System.IO.Path.Combine(dir, relativePath);
-            FileInfo dd = new FileInfo(absolutePath);
 
-            return dd.FullName;
+            return new FileInfo(absolutePath).FullName;
         }
     }
 }
