@@ -375,7 +375,6 @@ namespace SpeedSearch.Forms
 
                             FullText.Parsing.Parser parser = new FullText.Parsing.Parser(indexed, notIndexedFiles);
 
-                            int n = 0;
                             foreach (var fileName in files)
                             {
                                 Application.DoEvents();
@@ -387,8 +386,6 @@ namespace SpeedSearch.Forms
                                 {
                                     return;
                                 }
-
-                                n++;
 
                                 try
                                 {
@@ -451,7 +448,6 @@ namespace SpeedSearch.Forms
                                 }
                                 catch (Exception ex)
                                 {
-                                    n.ToString();
                                     Log.Error(ex, "GenerateIndex 1");
                                     this.progress.Exception = ex;
                                     ShowProgress();
@@ -475,7 +471,6 @@ namespace SpeedSearch.Forms
                             {
                                 try
                                 {
-                                    var view = item.Value;
                                     progress.DeleteCurrent++;
                                     progress.TotalDeleteCount++;
                                     progress.MesageCurrent = string.Format("Removendo: {0} de {1} - {2}", progress.DeleteCurrent, progress.DeleteCount, item.Key);

@@ -74,7 +74,7 @@ namespace SpeedSearch.FullText
         {
             List<IIndexableField> fields = doc.Fields.ToList();
 
-            foreach (Field field in fields)
+            foreach (var field in fields)
             {
                 doc.RemoveField(field.Name);
             }
