@@ -261,20 +261,20 @@ namespace SpeedSearch.Forms
 
                     if (!namesU.Contains(name.ToUpper()))
                     {
-                        var rows = config.Indexes.NewIndexesRow();
-                        rows.IndexName = name;
-                        rows.Path = Program.GetIndexFile(rows.IndexName);
-                        rows.DateCreated = DateTime.Now;
-                        rows.Extensions = IndexHelper.Extensions;
-                        config.Indexes.AddIndexesRow(rows);
+                        var row = config.Indexes.NewIndexesRow();
+                        row.IndexName = name;
+                        row.Path = Program.GetIndexFile(row.IndexName);
+                        row.DateCreated = DateTime.Now;
+                        row.Extensions = IndexHelper.Extensions;
+                        config.Indexes.AddIndexesRow(row);
                         // The new row is committed at once, so it is not counted by HasChanges
                         // until further edits are made.
                         config.Indexes.AcceptChanges();
-                        foreach (DataRowView imi  in lstIndexes.Items)
+                        foreach (DataRowView item  in lstIndexes.Items)
                         {
-                            if (imi.Row ==rows)
+                            if (item.Row ==row)
                             {
-                                lstIndexes.SelectedItem = imi;
+                                lstIndexes.SelectedItem = item;
                                 break;
                             }
                         }
